@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using CnControls;
 using UnityEngine.Advertisements;
-using JetFire;
 
 /// <summary>
 /// Holds the player's control scheme in PlayerPrefs key "Control": 1 is tilt, 2 is on-screen

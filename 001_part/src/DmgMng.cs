@@ -13,7 +13,37 @@ public class FlightOnDead : MonoBehaviour
     
     public virtual void OnDead(GameObject killer)
     {
-        
+        UI_Manager.EnemyCount++;
+    }
+}
+
+/// <summary>
+/// Hit points of an aircraft. At 0 or below it dies once: AfterDeath is set, its FlightOnDead
+/// components are told who killed it, and it is destroyed. DM is the instance that woke last.
+/// </summary>
+public class DamageManager : MonoBehaviour
+{
+    public static DamageManager DM;
+    public int HP = 100;
+    public bool AfterDeath;
+
+    void Awake()
+    {
+        DM = this;
+    }
+
+    public void ApplyDamage(int damage, GameObject killer)
+    {
+        if (HP <= 0)
+            return;
+        HP -= damage;
+        if (HP <= 0)
+        {
+            AfterDeath = true;
+            foreach (FlightOnDead onDead in GetComponents<FlightOnDead>())
+                onDead.OnDead(killer);
+            Destroy(gameObject);
+        }
     }
 }
 

@@ -219,4 +219,12 @@ public class JetFire : MonoBehaviour {
 		Selector.transform.localPosition = new Vector2 (371f, 513.9f);
 		print ("Fire");
 	}
+
+	public void GuidedFire () {
+
+		IsFire = false;
+		WeaponLauncher.WP.IsGuided = true;
+		Selector.transform.position = Control_Manager.CM.Guidedbtn.transform.position;
+		print ("Guided");
+	}
 }

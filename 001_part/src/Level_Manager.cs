@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Advertisements.Android;
 using UnityEngine.UI;
 
 /// <summary>
