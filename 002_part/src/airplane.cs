@@ -133,30 +133,30 @@ public class airplane : MonoBehaviour
         }
 
             // localRotation.z is a quaternion component, not degrees. For a pure roll, 0.5 is
-            // about 60° and 0.35 about 41°. Once z passes 0.5, IsRot_R stays off until z drops
-            // below 0.35. The gap keeps the flag from flickering near one threshold.
+            // about 60° and 0.35 about 41°. Left input rolls z positive: once z passes 0.5, IsRot_L
+            // stays off until z drops below 0.35. The gap keeps the flag from flickering near one threshold.
             if (planemesh.transform.localRotation.z > 0.5f)
         {
-            IsRot_L = true;
-            IsRot_R = false;  
+            IsRot_R = true;
+            IsRot_L = false;  
         }
         else
         {
             if (planemesh.transform.localRotation.z < 0.35f)
-            IsRot_R = true;
+            IsRot_L = true;
         }
 
        
-        // Mirror of the check above: IsRot_L turns off below -0.5 and back on only above -0.35.
+        // Mirror of the check above for right input: IsRot_R turns off below -0.5 and back on only above -0.35.
         if (planemesh.transform.localRotation.z < -0.5f)
         {
-            IsRot_R = true;
-            IsRot_L = false;
+            IsRot_L = true;
+            IsRot_R = false;
         }
         else
         {
             if (planemesh.transform.localRotation.z > -0.35f)
-            IsRot_L = true;
+            IsRot_R = true;
         }
       
     }

@@ -218,10 +218,12 @@ public static partial class Scenes
         control.player = jet.transform;
         control.text = Txt("Start_Text", canvas, "Tap to start", false).transform;
 
-        // Cameras: the follow camera, and a rig whose first child camera Disable_Shockwave switches off.
-        var cam = Obj("Main Camera", null, true, "MainCamera").At(0, 23, -3);
+        // Cameras: the follow rig with the main camera inside it (ShakeScreen eases the camera back to
+        // its local origin in the rig), and a rig whose first child camera Disable_Shockwave switches off.
+        var follow = Obj("Camera_Rig").At(0, 23, -3);
+        follow.Add<smoothfollow>().player = jet;
+        var cam = Obj("Main Camera", follow, true, "MainCamera").At(0, 23, -3);
         cam.Add<Camera>();
-        cam.Add<smoothfollow>().player = jet;
         cam.Add<ShakeScreen>();
         cam.Add<CameraFilterPack_Distortion_ShockWave>();
         cam.Add<Disable_Wave>();

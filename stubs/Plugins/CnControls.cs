@@ -31,10 +31,15 @@ namespace CnControls
 
         public void OnPointerUp()
         {
-            CnInputManager.Axes["Horizontal"] = 0f;
-            CnInputManager.Axes["Vertical"] = 0f;
+            CnInputManager.Axes.Clear();
             if (HideOnRelease)
                 ShowGraphics(false);
+        }
+
+        // A joystick that goes away (hidden or unloaded) lets go of its axes.
+        void OnDisable()
+        {
+            CnInputManager.Axes.Clear();
         }
 
         void ShowGraphics(bool show)

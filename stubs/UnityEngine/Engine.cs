@@ -61,10 +61,7 @@ namespace UnityEngine
 
         static void Load(Scene scene)
         {
-            // The old scene goes at once, with its invokes and coroutines; prefabs stay.
-            foreach (GameObject g in objects.ToArray())
-                if (!g.IsPrefabPart) MarkDestroyed(g);
-            ClearPending();
+            UnloadScene();
             Application.loadedLevel = scene.index;
             Application.loadedLevelName = scene.name;
             deferDepth++;
@@ -77,6 +74,16 @@ namespace UnityEngine
                 deferDepth--;
             }
             WakeAll(objects.ToArray());
+        }
+
+        // The old scene goes at once, with its invokes and coroutines (OnDisable first, as in Unity); prefabs stay.
+        static void UnloadScene()
+        {
+            foreach (GameObject g in objects.ToArray())
+                if (!g.IsPrefabPart && g.Running) Deactivated(g);
+            foreach (GameObject g in objects.ToArray())
+                if (!g.IsPrefabPart) MarkDestroyed(g);
+            ClearPending();
         }
 
         static void ClearPending()
@@ -126,10 +133,8 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject g in objects.ToArray())
-                if (!g.IsPrefabPart) MarkDestroyed(g);
+            UnloadScene();
             objects.Clear();
-            ClearPending();
             deferDepth = 0;
             fixedAccumulator = 0;
             Time.now = 0;

@@ -1,0 +1,97 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class WeaponTests : GameTest
+{
+    static int Count(string name)
+    {
+        return Object.FindObjectsOfType<Rigidbody>().Count(b => b.gameObject.name == name);
+    }
+
+    // One finger in the fire zone, held two frames, then lifted.
+    static void Tap()
+    {
+        Run("touch 1000 300", "wait 0.04", "release", "wait 0.04");
+    }
+
+    [Fact]
+    public void Job13_Gun_TouchFiresRocketsAndCountsAmmo()
+    {
+        Load(2);
+        Run("wait 9.6");
+        Tap();
+        Assert.Equal("18/20", TextOf("Ammo"));
+        Assert.Equal(2, Count("Rocket(Clone)"));
+
+        for (int i = 0; i < 8; i++)
+            Tap();
+        Assert.Equal("2/20", TextOf("Ammo"));
+        Tap();
+        Assert.Equal("20/20", TextOf("Ammo"));
+        NoException();
+    }
+
+    [Fact]
+    public void Job14_GuidedMissiles_GuidedButtonThenTouchLaunchesMissile()
+    {
+        Load(2);
+        Run("wait 9.6", "click JetFire.GuidedFire");
+        Tap();
+        Assert.Equal("4", TextOf("Missiles"));
+        Assert.Equal("20/20", TextOf("Ammo"));
+        Assert.Equal(1, Count("Missile(Clone)"));
+        Assert.Equal(Active("Guided_btn").transform.position, Active("Selector").transform.position);
+
+        Run("click JetFire.SimpleFire");
+        Tap();
+        Assert.Equal("18/20", TextOf("Ammo"));
+        Assert.Equal("4", TextOf("Missiles"));
+        NoException();
+    }
+
+    // WeaponLauncher sets "EmptyAmmo" at the last missile; UI_Manager opens the missile offer.
+    [Fact]
+    public void Guided_LastMissileOpensMissileOffer()
+    {
+        Load(2);
+        Run("wait 9.6", "click JetFire.GuidedFire");
+        for (int i = 0; i < 4; i++)
+            Tap();
+        Assert.Null(Active("RewardedVideo_dia"));
+
+        Tap();
+        Assert.Equal("0", WeaponLauncher.WP.NumofAmmo.text);
+        Assert.NotNull(Active("RewardedVideo_dia"));
+        Assert.Equal(0f, Time.timeScale);
+        Assert.False(Active("PlayerJet").GetComponent<Fire_Control>().enabled);
+        Assert.Equal(0, PlayerPrefs.GetInt("EmptyAmmo"));
+    }
+
+    // Fire_Control with the pad scheme: buttons 3 and 5 fire the gun, 7 a missile.
+    [Theory]
+    [InlineData("joystick button 3", "18/20", "5")]
+    [InlineData("joystick button 5", "18/20", "5")]
+    [InlineData("joystick button 7", "20/20", "4")]
+    public void PadButtons_FireGunOrMissile(string button, string ammo, string missiles)
+    {
+        PlayerPrefs.SetInt("Control", 3);
+        Load(2);
+        Run("wait 9.6", "button " + button, "wait 0.04");
+
+        Assert.Equal(ammo, TextOf("Ammo"));
+        Assert.Equal(missiles, TextOf("Missiles"));
+    }
+
+    // Fire_Control's fire zone is the right half below the top fifth (touch y counts from the bottom).
+    [Theory]
+    [InlineData(300, 300)]
+    [InlineData(1000, 650)]
+    public void Touch_OutsideFireZoneDoesNotFire(int x, int y)
+    {
+        Load(2);
+        Run("wait 9.6", "touch " + x + " " + y, "wait 0.04");
+
+        Assert.Equal("20/20", TextOf("Ammo"));
+    }
+}
