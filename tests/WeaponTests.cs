@@ -94,4 +94,36 @@ public class WeaponTests : GameTest
 
         Assert.Equal("20/20", TextOf("Ammo"));
     }
+
+    // RayCastFromRocket: a rocket within 4 units of a Building spawns an impact on its face.
+    [Fact]
+    public void Rocket_NearBuildingSpawnsImpact()
+    {
+        Load(2);
+        Run("wait 9.6");
+        Active("PlayerJet").transform.position = new Vector3(60, 20, 250);
+        Tap();
+        Run("wait 0.3");
+
+        Transform impact = Object.FindObjectsOfType<Transform>().Single(t => t.name == "Impact(Clone)");
+        Assert.Equal(290f, impact.position.z, 3);
+        Assert.True(impact.up == Vector3.back, "faces the rocket: " + impact.up);
+        NoException();
+    }
+
+    // shooter: Fire_True shows the muzzle and casts a burst whose impacts stick to what they hit.
+    [Fact]
+    public void Shooter_BurstLeavesImpactsOnTarget()
+    {
+        Load(2);
+        Run("wait 9.6");
+        Active("PlayerJet").transform.position = new Vector3(60, 20, 260);
+        Run("click shooter.Fire_True");
+
+        Assert.NotNull(Active("Muzzle"));
+        Assert.Equal(3, Active("Building").transform.childCount);
+        Run("click shooter.Fire_false");
+        Assert.Null(Active("Muzzle"));
+        NoException();
+    }
 }
