@@ -12,8 +12,6 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float pitch { get; set; } = 1f;
-        public float volume { get; set; } = 1f;
-        public bool loop { get; set; }
         public bool isPlaying => playing && isActiveAndEnabled;
 
         public void Play() => playing = true;
@@ -27,12 +25,9 @@ namespace UnityEngine
     public sealed class Animator : Behaviour
     {
         readonly Dictionary<string, int> integers = new Dictionary<string, int>();
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
         public void SetInteger(string name, int value) => integers[name] = value;
         public int GetInteger(string name) => integers.TryGetValue(name, out int v) ? v : 0;
-        public void SetBool(string name, bool value) => bools[name] = value;
-        public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
     }
 
     public sealed class AnimationClip : Object { }
@@ -58,7 +53,6 @@ namespace UnityEngine
 
         public AnimationState this[string name] => states.Find(s => s.name == name);
         public bool isPlaying => playing != null && isActiveAndEnabled;
-        public bool IsPlaying(string name) => isPlaying && playing == name;
 
         public bool Play() => states.Count > 0 && Play(states[0].name);
 
@@ -87,7 +81,7 @@ namespace UnityEngine
             get
             {
                 foreach (Camera c in EngineHost.FindObjects<Camera>())
-                    if (c.CompareTag("MainCamera")) return c;
+                    if (c.tag == "MainCamera") return c;
                 return null;
             }
         }
@@ -102,7 +96,6 @@ namespace UnityEngine
         public float speed { get; set; } = 3.5f;
         public bool isStopped { get; set; }
         public Vector3 destination { get => hasPath ? target : transform.position; set => SetDestination(value); }
-        public float remainingDistance => hasPath ? Vector3.Distance(transform.position, target) : 0f;
 
         public bool SetDestination(Vector3 target)
         {

@@ -28,8 +28,7 @@ namespace UnityEngine
             if (obj) EngineHost.ScheduleDestroy(obj, t);
         }
 
-        public static Object Instantiate(Object original) => Clone(original, false, Vector3.zero, Quaternion.identity);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, true, position, rotation);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, position, rotation);
 
         public static T FindObjectOfType<T>() where T : Object
         {
@@ -40,7 +39,7 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>() where T : Object => EngineHost.FindObjects<T>();
 
         // Clones the GameObject of `original` with its children and components; references into the original hierarchy point into the clone.
-        static Object Clone(Object original, bool placed, Vector3 position, Quaternion rotation)
+        static Object Clone(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
             if (!original || source == null) throw new ArgumentException("Instantiate: the original is null or not a GameObject or component");
@@ -51,8 +50,8 @@ namespace UnityEngine
             {
                 GameObject clone = CloneTree(source, null, map, created);
                 clone.name = source.name + "(Clone)";
-                clone.transform.localPosition = placed ? position : source.transform.position;
-                clone.transform.localRotation = placed ? rotation : source.transform.rotation;
+                clone.transform.localPosition = position;
+                clone.transform.localRotation = rotation;
                 foreach (var pair in map)
                     if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);
             }
@@ -183,7 +182,6 @@ namespace UnityEngine
 
         public void SetActive(bool value) => EngineHost.ChangeActivity(this, () => active = value);
 
-        public bool CompareTag(string tag) => this.tag == tag;
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
@@ -200,13 +198,6 @@ namespace UnityEngine
             foreach (Component c in components)
                 if (c is T t) return t;
             return default;
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components)
-                if (type.IsInstanceOfType(c)) return c;
-            return null;
         }
 
         public T[] GetComponents<T>()
@@ -260,7 +251,6 @@ namespace UnityEngine
         public static GameObject Find(string name) => EngineHost.objects.Find(g => g.name == name && g.Running);
         public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
         public static GameObject FindGameObjectWithTag(string tag) => EngineHost.objects.Find(g => g.tag == tag && g.Running);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => EngineHost.objects.FindAll(g => g.tag == tag && g.Running).ToArray();
     }
 
     public class Component : Object
@@ -270,9 +260,7 @@ namespace UnityEngine
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
-        public bool CompareTag(string tag) => gameObject.CompareTag(tag);
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
@@ -319,10 +307,6 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => EngineHost.StartCoroutine(this, routine, null);
         public Coroutine StartCoroutine(string methodName) => EngineHost.StartCoroutine(this, methodName);
-        public void StopCoroutine(string methodName) => EngineHost.StopCoroutines(c => c.owner == this && c.methodName == methodName);
-        public void StopCoroutine(IEnumerator routine) => EngineHost.StopCoroutines(c => c.routine == routine);
-        public void StopCoroutine(Coroutine routine) => EngineHost.StopCoroutines(c => c == routine);
-        public void StopAllCoroutines() => EngineHost.StopCoroutines(c => c.owner == this);
     }
 
     // Position and rotation under the parent (no scale).
@@ -349,12 +333,11 @@ namespace UnityEngine
         public Transform parent
         {
             get => parentValue;
-            set => SetParent(value, true);
+            set => SetParent(value);
         }
 
-        public void SetParent(Transform parent) => SetParent(parent, true);
-
-        public void SetParent(Transform parent, bool worldPositionStays)
+        // The world position and rotation stay, as with Unity's parent setter.
+        void SetParent(Transform parent)
         {
             if (parent == null) parent = null; // a destroyed parent counts as none
             if (ReferenceEquals(parent, parentValue)) return;
@@ -363,7 +346,6 @@ namespace UnityEngine
             EngineHost.ChangeActivity(gameObject, () =>
             {
                 Attach(parent);
-                if (!worldPositionStays) return;
                 position = worldPosition;
                 rotation = worldRotation;
             });
@@ -385,8 +367,6 @@ namespace UnityEngine
         public Vector3 right => rotation * Vector3.right;
 
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-        public Vector3 TransformDirection(float x, float y, float z) => TransformDirection(new Vector3(x, y, z));
-        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
         public Vector3 TransformPoint(Vector3 point) => position + rotation * point;
         public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
         public Vector3 InverseTransformPoint(Vector3 point) => Quaternion.Inverse(rotation) * (point - position);

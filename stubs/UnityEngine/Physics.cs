@@ -13,7 +13,6 @@ namespace UnityEngine
         public float mass { get; set; } = 1f;
         public Vector3 velocity { get; set; }
         public bool useGravity { get; set; } = true;
-        public bool isKinematic { get; set; }
         public bool freezeRotation { get; set; }
 
         public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
@@ -77,7 +76,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public Rigidbody rigidbody { get; internal set; }
-        public Vector3 relativeVelocity { get; internal set; }
         public ContactPoint[] contacts { get; internal set; }
     }
 
@@ -103,11 +101,6 @@ namespace UnityEngine
         {
             foreach (Rigidbody rb in EngineHost.FindObjects<Rigidbody>())
             {
-                if (rb.isKinematic)
-                {
-                    rb.pendingVelocity = Vector3.zero;
-                    continue;
-                }
                 rb.velocity += rb.pendingVelocity;
                 rb.pendingVelocity = Vector3.zero;
                 if (rb.useGravity) rb.velocity += gravity * dt;
@@ -165,13 +158,12 @@ namespace UnityEngine
 
         static Collision MakeCollision(Collider self, Collider other, Vector3 point, Vector3 normal)
         {
-            Rigidbody own = self.attachedRigidbody, theirs = other.attachedRigidbody;
+            Rigidbody theirs = other.attachedRigidbody;
             return new Collision
             {
                 collider = other,
                 gameObject = Receiver(other),
                 rigidbody = theirs,
-                relativeVelocity = (own != null ? own.velocity : Vector3.zero) - (theirs != null ? theirs.velocity : Vector3.zero),
                 contacts = new[] { new ContactPoint { point = point, normal = normal, thisCollider = self, otherCollider = other } }
             };
         }
