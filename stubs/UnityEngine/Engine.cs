@@ -374,16 +374,6 @@ namespace UnityEngine
             invokes.Add(new InvokeEntry { target = mb, method = method, due = Time.now + delay, repeat = repeat });
         }
 
-        internal static void CancelInvoke(MonoBehaviour mb, string method)
-        {
-            foreach (InvokeEntry e in invokes)
-                if (e.target == mb && (method == null || e.method == method)) e.done = true;
-            invokes.RemoveAll(e => e.done);
-        }
-
-        internal static bool IsInvoking(MonoBehaviour mb, string method) =>
-            invokes.Exists(e => !e.done && e.target == mb && (method == null || e.method == method));
-
         static void RunInvokes()
         {
             foreach (InvokeEntry e in invokes.ToArray())
@@ -453,9 +443,7 @@ namespace UnityEngine
                 co.done = true;
                 return;
             }
-            object current = co.routine.Current;
-            co.waitFor = current as Coroutine;
-            co.resumeAt = current is WaitForSeconds w ? Time.now + w.seconds : Time.now;
+            co.resumeAt = co.routine.Current is WaitForSeconds w ? Time.now + w.seconds : Time.now;
         }
 
         static void RunCoroutines()
@@ -464,7 +452,7 @@ namespace UnityEngine
             {
                 if (co.done) continue;
                 if (co.owner.destroyed || !co.owner.gameObject.Running) co.done = true;
-                else if (co.lastFrame < frameCount && co.resumeAt <= Time.now + Epsilon && (co.waitFor == null || co.waitFor.done)) Step(co);
+                else if (co.lastFrame < frameCount && co.resumeAt <= Time.now + Epsilon) Step(co);
             }
             coroutines.RemoveAll(co => co.done);
         }
@@ -479,7 +467,6 @@ namespace UnityEngine
         internal string methodName;
         internal double resumeAt;
         internal int lastFrame;
-        internal Coroutine waitFor;
         internal bool done;
     }
 
@@ -537,11 +524,7 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message == null ? "Null" : message.ToString());
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
     }
 }
