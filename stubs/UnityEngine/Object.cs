@@ -94,37 +94,14 @@ namespace UnityEngine
             }
         }
 
-        static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
-
+        // Values are copied; references into the original hierarchy point into the clone; arrays are copied item by item.
         static object CopyValue(object value, Dictionary<Object, Object> map)
         {
-            if (value == null || value is string || value is Delegate || value.GetType().IsValueType) return value;
             if (value is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : o;
             if (value is Array array)
             {
                 Array copy = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
                 for (int i = 0; i < array.Length; i++) copy.SetValue(CopyValue(array.GetValue(i), map), i);
-                return copy;
-            }
-            Type type = value.GetType();
-            if (value is IList list && type.IsGenericType)
-            {
-                var copy = (IList)Activator.CreateInstance(type);
-                foreach (object item in list) copy.Add(CopyValue(item, map));
-                return copy;
-            }
-            if (value is IDictionary dictionary && type.IsGenericType)
-            {
-                var copy = (IDictionary)Activator.CreateInstance(type);
-                foreach (DictionaryEntry e in dictionary) copy.Add(e.Key, CopyValue(e.Value, map));
-                return copy;
-            }
-            if (type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(object).Assembly)
-            {
-                object copy = memberwiseClone.Invoke(value, null);
-                for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
-                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        f.SetValue(copy, CopyValue(f.GetValue(value), map));
                 return copy;
             }
             return value;
