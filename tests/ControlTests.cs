@@ -22,10 +22,26 @@ public class ControlTests : GameTest
 
         Run("click Control_Manager.NewJoystick_btn", "click Control_Manager.Ok_btn");
         Assert.Equal(2, PlayerPrefs.GetInt("Control"));
+        Assert.True(cm.JoyStick.activeSelf);
         Assert.False(Control_Manager.IsPad);
         Assert.True(cm.Firebtn.interactable);
         Assert.Null(Active("Controller_dia"));
         NoException();
+    }
+
+    // From the gamepad, the slide menu's joystick or tilt button hands fire back to the touch screen.
+    [Theory]
+    [InlineData("JoyStick_btn", 2)]
+    [InlineData("Tilt_btn", 1)]
+    public void SlideMenu_LeavesTheGamepad(string button, int control)
+    {
+        Load(2);
+        Run("wait 0.1", "click UI_Manager.Setting_btn", "click Control_Manager.GamePad_btn", "click Control_Manager." + button, "wait 0.3");
+
+        Assert.Equal(control, PlayerPrefs.GetInt("Control"));
+        Assert.False(Control_Manager.IsPad);
+        Assert.True(Control_Manager.CM.Firebtn.interactable);
+        Assert.True(Control_Manager.CM.Guidedbtn.interactable);
     }
 
     // Control_Manager.Start restores the saved scheme (selector slot 0 joystick, 1 tilt; the pad's

@@ -29,6 +29,25 @@ public class EffectsTests : GameTest
         Assert.InRange(cam.localPosition.magnitude, 0.01f, 0.1f);
     }
 
+    // A shake lasts 0.7 s, an offset a frame, then the camera holds still while IsShake stays up.
+    [Fact]
+    public void ShakeScreen_ShakesAFrameAtATimeFor0_7s()
+    {
+        Load(3);
+        Run("wait 0.1");
+        foreach (EnemyJetFire shooter in Object.FindObjectsOfType<EnemyJetFire>())
+            shooter.enabled = false;   // out of range, they would clear IsShake every frame
+        var cam = Active("Main Camera").transform;
+        F3DFXController.instance.IsShake = true;
+        Run("wait 0.02");
+        Assert.InRange(cam.localPosition.x, -0.2f, 0.2f);
+
+        Run("wait 0.7");
+        Vector3 still = cam.localPosition;
+        Run("wait 0.2");
+        Assert.Equal(still, cam.localPosition);
+    }
+
     [Fact]
     public void DestroyAfterDelay_RemovesTheHitExplosionAfterThreeSeconds()
     {
@@ -54,7 +73,11 @@ public class EffectsTests : GameTest
 
         Assert.Equal("Scene_3", Application.loadedLevelName);
         Assert.True(jet == null);
-        Assert.NotNull(Active("PlayerJet"));
+        jet = Active("PlayerJet");
+        Assert.NotNull(jet);
+
+        Run("click gamecontrol.onstart", "wait 0.1");   // started once: no second reload
+        Assert.True(jet != null);
     }
 
     [Fact]

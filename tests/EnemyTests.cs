@@ -50,6 +50,21 @@ public class EnemyTests : GameTest
         Assert.Equal(1 - damage, JetFire.check_health, 5);
     }
 
+    // A ray that meets a building before the jet does no damage.
+    [Fact]
+    public void EnemyFire_RayStoppedShortOfTheJetDoesNoDamage()
+    {
+        PlayerPrefs.SetString("HelpScreen", "false");
+        Load(1);
+        Run("wait 0.1");
+        Active("PlayerJet").transform.position = new Vector3(0, 20, 150);
+        Active("Building").transform.position = new Vector3(0, 20, 175);
+        Run("wait 3");
+
+        Assert.Equal(1f, JetFire.check_health);
+        Assert.Null(Active("Hit_Explosion(Clone)"));
+    }
+
     [Fact]
     public void Job16_Kills_RocketDestroysEnemyAndCounterCountsIt()
     {

@@ -16,8 +16,11 @@ public class LoadingSplashTests : GameTest
         Assert.False(Active("Splash_Jet").GetComponent<AudioSource>().enabled);
         Run("wait 0.2");
         Assert.True(Active("Splash_Jet").GetComponent<AudioSource>().enabled);
+        Active("Splash_Jet").GetComponent<AudioSource>().enabled = false;   // switched on once, not every frame
+        Run("wait 0.1");
+        Assert.False(Active("Splash_Jet").GetComponent<AudioSource>().enabled);
 
-        Run("wait 5.6");
+        Run("wait 5.5");
         Assert.Equal("Loading_Splash", Application.loadedLevelName);
         Run("wait 0.2");
         Assert.Equal("Scene_6", Application.loadedLevelName);

@@ -104,7 +104,8 @@ public class MainMenuTests : GameTest
     public void Job05_SoundAndMusic_SwitchOffSaveAndRestoreOnNextLoad()
     {
         Load(0);
-        Run("wait 0.1", "click Game_Sound_manager.manage_sound", "click Game_Sound_manager.manage_music");
+        Run("wait 2", "click Game_Sound_manager.manage_sound", "click Game_Sound_manager.manage_music");
+        Assert.False(Active("Menu_Jet").GetComponent<AudioSource>().enabled);   // on since 1.8 s
         Assert.Equal(2, PlayerPrefs.GetInt("Sound"));
         Assert.Equal(12, PlayerPrefs.GetInt("Music"));
         Assert.Null(Active("Menu_Sound"));
@@ -121,6 +122,7 @@ public class MainMenuTests : GameTest
         Run("wait 0.1", "click Game_Sound_manager.manage_sound", "click Game_Sound_manager.manage_music");
         Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
         Assert.Equal(11, PlayerPrefs.GetInt("Music"));
+        Assert.True(Active("Menu_Jet").GetComponent<AudioSource>().enabled);
         Assert.NotNull(Active("Menu_Sound"));
         Assert.NotNull(Active("Menu_Music"));
         Assert.Same(Sounds().MusicOnImage, Sounds().Music_btn.image.sprite);

@@ -27,6 +27,8 @@ public class OutcomeTests : GameTest
         Assert.NotNull(Active("Complete_dia"));
         Assert.Null(Active("GamePlay_UI"));
         Assert.Contains("AdsManager: LevelCompleteAD", Output.ToString());
+        Run("wait 0.5");   // the target stays reached: the dialog and its ad come once
+        Assert.Single(Output.ToString().Split('\n'), line => line == "AdsManager: LevelCompleteAD");
         Run("click UI_Manager.Next_btn", "wait 0.1");
         Assert.Equal("Level_Selection", Application.loadedLevelName);
         NoException();
@@ -46,14 +48,15 @@ public class OutcomeTests : GameTest
     }
 
     [Fact]
-    public void LevelFailed_FreezesTimeSoItsAdWaits()
+    public void LevelFailed_FreezesTimeAndShowsItsAd()
     {
         Load(3);
         Run("wait 0.1", "click UI_Manager.Level_Failed", "wait 0.5");
 
         Assert.NotNull(Active("Fail_dia"));
         Assert.Equal(0f, Time.timeScale);
-        Assert.DoesNotContain("AdsManager: LevelFailAd", Output.ToString());
+        Assert.Contains("AdsManager: LevelFailAd", Output.ToString());
+        Assert.True(AdsManager.Instance.BannerShown);
     }
 
     // "Completed" is raised only, never lowered; the last scene writes none.

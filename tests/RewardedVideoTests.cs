@@ -48,8 +48,10 @@ public class RewardedVideoTests : GameTest
     [InlineData(true, false, ShowResult.Finished, "incentivized_result_complete", true, false)]
     [InlineData(false, false, ShowResult.Finished, "incentivized_result_incomplete", false, false)]
     [InlineData(false, true, ShowResult.Skipped, "incentivized_result_complete", false, true)]
+    [InlineData(true, false, ShowResult.Finished, "incentivized_result_incomplete", false, false)]
     public void RewardedVideo_AdPaths(bool time, bool unityReady, ShowResult unityResult, string heyzapState, bool rewarded, bool stillOpen)
     {
+        PlayerPrefs.SetInt("GameTime", 290);   // an earlier refill's
         Advertisement.StandInReady = unityReady;
         Advertisement.StandInResult = unityResult;
         HZIncentivizedAd.StandInState = heyzapState;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -95,19 +96,33 @@ public class WeaponTests : GameTest
         Assert.Equal("20/20", TextOf("Ammo"));
     }
 
-    // RayCastFromRocket: a rocket within 4 units of a Building spawns an impact on its face.
+    // Notes each impact as it is spawned; RayCastFromRocket removes its impacts in the same frame.
+    class SpawnLog : MonoBehaviour
+    {
+        public static readonly List<Transform> Spawned = new List<Transform>();
+
+        void Awake()
+        {
+            Spawned.Add(transform);
+        }
+    }
+
+    // RayCastFromRocket: a rocket within 4 units of a Building spawns an impact on its face and removes it.
     [Fact]
     public void Rocket_NearBuildingSpawnsImpact()
     {
         Load(2);
         Run("wait 9.6");
+        Object.FindObjectOfType<shooter>().impactprefab.gameObject.AddComponent<SpawnLog>();
+        SpawnLog.Spawned.Clear();
         Active("PlayerJet").transform.position = new Vector3(60, 20, 250);
         Tap();
         Run("wait 0.3");
 
-        Transform impact = Object.FindObjectsOfType<Transform>().Single(t => t.name == "Impact(Clone)");
+        Transform impact = Assert.Single(SpawnLog.Spawned);
         Assert.Equal(290f, impact.position.z, 3);
         Assert.True(impact.up == Vector3.back, "faces the rocket: " + impact.up);
+        Assert.DoesNotContain(Object.FindObjectsOfType<Transform>(), t => t.name == "Impact(Clone)");
         NoException();
     }
 

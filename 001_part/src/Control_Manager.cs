@@ -247,6 +247,7 @@ public class Control_Manager : MonoBehaviour
     {        
             Selector_Img.transform.position = pos[0].position;
         PlayerPrefs.SetInt("Control", 2);    
+        JoyStick.SetActive(true);
             IsPad = false;
         SensitivityBar.SetActive(false);
         if (Playerjet != null && Playerjet.activeInHierarchy == true)
@@ -335,6 +336,9 @@ public class Control_Manager : MonoBehaviour
         PlayerPrefs.SetInt("Control", 2);
         print(PlayerPrefs.GetInt("Control"));
         JoyStick.SetActive(true);
+        IsPad = false;
+        Firebtn.interactable = true;
+        Guidedbtn.interactable = true;
         isClick = true;
         Control_btn();
         Invoke("SetFalse", 0.6f);
@@ -346,6 +350,9 @@ public class Control_Manager : MonoBehaviour
         PlayerPrefs.SetInt("Control", 1);
         calibrate();
         JoyStick.SetActive(false);
+        IsPad = false;
+        Firebtn.interactable = true;
+        Guidedbtn.interactable = true;
     }
 
     public void calibrate()

@@ -112,8 +112,8 @@ public class EnemyJetFire : MonoBehaviour {
             // The hit test is an instant raycast of 80 units from the new rocket toward the
             // player, not the rocket's flight, so damage lands as soon as the volley launches. At
             // this point direction holds the second rocket's aim, because it was overwritten after
-            // the first launch.
-            if (PlayerJet != null && Physics.Raycast(Rocket_Clone.transform.position, direction, out hit, 80))
+            // the first launch. Only a ray that reaches the player does damage.
+            if (PlayerJet != null && Physics.Raycast(Rocket_Clone.transform.position, direction, out hit, 80) && hit.collider.tag == "Player")
             {
                 // Only the two named planes spawn the hit explosion, camera shake and shock-wave
                 // filter; other shooters apply damage with no effect shown.
@@ -234,7 +234,7 @@ public class EnemyJetFire : MonoBehaviour {
             }
             // The second rocket gets the same ray test and damage table, so one volley can apply
             // up to two decrements.
-            if (PlayerJet != null && Physics.Raycast(Rocket_Clone2.transform.position, direction, out hit1, 80))
+            if (PlayerJet != null && Physics.Raycast(Rocket_Clone2.transform.position, direction, out hit1, 80) && hit1.collider.tag == "Player")
             {
                     if (this.gameObject.name == "Enemy_Plane1" || this.gameObject.name == "Enemy_Plane2")
                     {

@@ -42,7 +42,7 @@ public class Fire_Control : MonoBehaviour
                         }
                     }
 
-                    if (touch.phase == TouchPhase.Ended)
+                    if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                     {
                         // finId1 is never set to a finger, so only releasing the firing finger
                         // stops fire.

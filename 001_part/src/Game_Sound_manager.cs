@@ -125,6 +125,7 @@ public class Game_Sound_manager : MonoBehaviour {
 
 
 			Menu_Sound.SetActive (false);
+			Menu_Sound1.GetComponent<AudioSource> ().enabled = false;
 
 			Sound_on = false;
 		} else {
@@ -134,6 +135,7 @@ public class Game_Sound_manager : MonoBehaviour {
 
 
 			Menu_Sound.SetActive (true);
+			Menu_Sound1.GetComponent<AudioSource> ().enabled = true;
 			Sound_on = true;
 
 		}

@@ -4,12 +4,12 @@ public class LoadingSplashGame : MonoBehaviour {
 	public GameObject Jet;
 	// Use this for initialization
 	void Start () {
+		Invoke ("SoundDelay",1.8f);
+			Invoke ("Start_Game", 7.5f);
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		Invoke ("SoundDelay",1.8f);
-			Invoke ("Start_Game", 7.5f);
 	}
 
 	public void Start_Game(){

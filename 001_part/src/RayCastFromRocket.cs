@@ -36,7 +36,7 @@ public class RayCastFromRocket : MonoBehaviour {
 						// Damage receiver are skipped without an error.
 						hit.transform.SendMessageUpwards("Damage", damage,SendMessageOptions.DontRequireReceiver);
 
-						GameObject Temp=Instantiate (impactprefab, hit.point, Quaternion.FromToRotation (Vector3.up, hit.normal)) as GameObject;
+						GameObject Temp=(Instantiate (impactprefab, hit.point, Quaternion.FromToRotation (Vector3.up, hit.normal)) as Transform).gameObject;
 						Destroy(Temp);
 			}
 		}

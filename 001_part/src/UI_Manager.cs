@@ -60,8 +60,8 @@ public class UI_Manager : MonoBehaviour
     public static int EnemyCount;
 
     /// <summary>
-    /// Seconds left on the mission clock. It is reloaded from the "GameTime" pref after a timer
-    /// video is requested.
+    /// Seconds left on the mission clock. It is reloaded from the "GameTime" pref once a requested
+    /// timer video has stored it.
     /// </summary>
     public int gameTime;
     /// <summary>
@@ -85,7 +85,7 @@ public class UI_Manager : MonoBehaviour
     public bool IsTimer;
 
     /// <summary>
-    /// Static flag. Start clears it on every scene load.
+    /// Static flag: the complete dialog is scheduled. Start clears it on every scene load.
     /// </summary>
     private static bool ShowOnce;
 
@@ -283,8 +283,8 @@ public class UI_Manager : MonoBehaviour
                     PlayerPrefs.SetInt("Completed", 1);
                 }
                 // A 2-second delay lets the last kill play out before the dialog opens. The
-                // condition stays true, so the Invoke is requested again on every following frame.
-                Invoke("Level_Completed", 2);
+                // condition stays true, so ShowOnce keeps the Invoke to the first such frame.
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
         }
 
@@ -297,7 +297,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 2);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
         }
 
@@ -311,7 +311,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 3);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
         }
         if (Application.loadedLevelName == "Scene_4")
@@ -325,7 +325,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 4);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
 
         }
@@ -339,7 +339,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 5);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
         }
         if (Application.loadedLevelName == "Scene_6")
@@ -353,7 +353,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 6);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
 
         }
@@ -368,7 +368,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 7);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
 
         }
@@ -383,7 +383,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 8);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
 
         }
@@ -398,7 +398,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 9);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
 
         }
@@ -412,7 +412,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 10);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
 
         }
@@ -426,7 +426,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 11);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
 
         }
@@ -441,7 +441,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 12);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
 
         }
@@ -456,7 +456,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 13);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
 
         }
@@ -471,7 +471,7 @@ public class UI_Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("Completed", 14);
                 }
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
 
         }
@@ -483,7 +483,7 @@ public class UI_Manager : MonoBehaviour
             NumofEnemies.GetComponent<Text>().text = EnemyCount + " / 30";
             if (EnemyCount > 29)
             {
-                Invoke("Level_Completed", 2);
+                if (!ShowOnce) { ShowOnce = true; Invoke("Level_Completed", 2); }
             }
 
         }
@@ -497,9 +497,9 @@ public class UI_Manager : MonoBehaviour
             PlayerPrefs.SetInt("EmptyAmmo", 0);
         }
 
-        // After a timer video is requested, the refilled time is read from prefs on the next frame
-        // only. isRestart blocks any later re-reads until Show_Video_Timer clears it.
-        if (Restart_timer)
+        // After a timer video is requested, the refilled time is read from prefs once the reward has
+        // stored it. isRestart blocks any later re-reads until Show_Video_Timer clears it.
+        if (Restart_timer && PlayerPrefs.HasKey("GameTime"))
         {
             if (!isRestart)
             {
@@ -592,9 +592,10 @@ public class UI_Manager : MonoBehaviour
         IsTimer = true;
         IsGuided = false;
 
+        PlayerPrefs.DeleteKey("GameTime");
         HezapIncentivizedAD.HZA.ShowMediationIncentivisedVideoAd();
         // Makes Update reload gameTime from the "GameTime" pref. The reward callback writes that
-        // value only when the video finishes.
+        // value only when the video finishes; an earlier refill's value is cleared before the video.
         Restart_timer = true;
         isRestart = false;
         if (PlayerPrefs.GetInt("Sound") <= 1)
@@ -659,14 +660,13 @@ public class UI_Manager : MonoBehaviour
         Fail_dia.SetActive(true);
 
         GamePlay_UI.SetActive(false);
-        // Time is frozen here. Because Invoke waits in scaled time, the 0.1 s fail-ad call below
-        // does not fire while timeScale stays 0.
+        // Time is frozen here. Because Invoke waits in scaled time, the fail ad is shown at once.
         Time.timeScale = 0;
         Radar_Show = false;
 
         if ((Application.loadedLevel > 2) && (Application.loadedLevel < 16))
         {
-            Invoke("show_Fail_Ad", 0.1f);
+            show_Fail_Ad();
         }
 
          F3DFXController.instance.IsShake = false;

@@ -9,9 +9,9 @@ public class gamecontrol : MonoBehaviour
 {
     public Transform text, player;
     public Vector3 startpos;
-    private bool createdplayer, playerdead;
+    private static bool createdplayer, playerdead;
 
-    public void Start() { }
+    public void Start() { if (createdplayer) text.gameObject.SetActive(false); }
 
     public void Update()
     {
@@ -36,7 +36,7 @@ public class gamecontrol : MonoBehaviour
 
     /// <summary>
     /// Reloads the current scene only before the first start or after GameOver. Any other call does
-    /// nothing.
+    /// nothing; the flags are static, so they outlive the reload.
     /// </summary>
     public void onstart()
     {

@@ -58,6 +58,14 @@ namespace UnityEngine
             Save();
         }
 
+        public static bool HasKey(string key) => Values.ContainsKey(key);
+
+        public static void DeleteKey(string key)
+        {
+            Values.Remove(key);
+            Save();
+        }
+
         public static void DeleteAll()
         {
             Values.Clear();
