@@ -39,9 +39,9 @@ public class Level_Manager : MonoBehaviour {
 		// This is a static handle to the most recently started instance. A second Level_Manager
 		// starting later would replace it.
 		LM = this;
-		// -1 is the value of SleepTimeout.NeverSleep and keeps the screen from dimming. The
-		// setting is global and stays in force after this scene unloads.
-		Screen.sleepTimeout = -1;
+		// NeverSleep keeps the screen from dimming. The setting is global and stays in force after
+		// this scene unloads.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Menu_music = GameObject.FindGameObjectWithTag ("Music");
 		// The Music preference uses 12 to hide and 11 to show the object tagged "Music". Any other
 		// stored value, including 0 for a missing key, leaves that object as the scene has it.
