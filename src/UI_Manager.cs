@@ -965,47 +965,47 @@ public class UI_Manager : MonoBehaviour
                         // From Scene_4 on, each later scene gets 10 seconds less: 290, 280, and so
                         // on down to 230 for Scene_10. Scenes beyond 10 store nothing, so
                         // "GameTime" keeps its previous value.
-                        PlayerPrefs.SetInt("GameTime", 300 - 10);
+                        PlayerPrefs.SetInt("GameTime", 290);
 
                     }
 
                     if (Application.loadedLevelName == "Scene_5")
                     {
 
-                        PlayerPrefs.SetInt("GameTime", 300 - 20);
+                        PlayerPrefs.SetInt("GameTime", 280);
 
                     }
 
                     if (Application.loadedLevelName == "Scene_6")
                     {
 
-                        PlayerPrefs.SetInt("GameTime", 300 - 30);
+                        PlayerPrefs.SetInt("GameTime", 270);
 
                     }
 
                     if (Application.loadedLevelName == "Scene_7")
                     {
 
-                        PlayerPrefs.SetInt("GameTime", 300 - 40);
+                        PlayerPrefs.SetInt("GameTime", 260);
 
                     }
 
                     if (Application.loadedLevelName == "Scene_8")
                     {
 
-                        PlayerPrefs.SetInt("GameTime", 300 - 50);
+                        PlayerPrefs.SetInt("GameTime", 250);
 
                     }
                     if (Application.loadedLevelName == "Scene_9")
                     {
 
-                        PlayerPrefs.SetInt("GameTime", 300 - 60);
+                        PlayerPrefs.SetInt("GameTime", 240);
 
                     }
                     if (Application.loadedLevelName == "Scene_10")
                     {
 
-                        PlayerPrefs.SetInt("GameTime", 300 - 70);
+                        PlayerPrefs.SetInt("GameTime", 230);
 
                     }
                 }
