@@ -82,7 +82,6 @@ public class Control_Manager : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("Control") == 2)
         {
-            int val = PlayerPrefs.GetInt("Control");
             Selector_Img.transform.position = pos[0].position;
             if (Playerjet != null && Playerjet.activeInHierarchy == true)
             {
@@ -221,7 +220,6 @@ public class Control_Manager : MonoBehaviour
 
     void delay()
     {
-        var i = PlayerPrefs.GetInt("Control");
     }
 
     /// <summary>

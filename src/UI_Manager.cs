@@ -205,7 +205,6 @@ public class UI_Manager : MonoBehaviour
 
     public void ControllerDia_Close()
     {
-        int Cont = PlayerPrefs.GetInt("Control");
         Controller_dia.SetActive(false);
         PlayerPrefs.SetString("ControllerScreen", "false");
         // The banner is shown again only when this dialog was opened from the pause screen.

@@ -175,16 +175,11 @@ public class airplane : MonoBehaviour
 		
 		var cameraTransform = Camera.main.transform;
         forward = transform.TransformDirection(UnityEngine.Vector3.forward);
-        var right = new UnityEngine.Vector3(forward.z, 0, -forward.x);
-        var h = Input.GetAxis("Horizontal");
-        var v = Input.GetAxis("Vertical");
 
         if (Input.GetAxis("Horizontal") != 0)
         {
         }
-        v = Mathf.Clamp(v, 0, 1);
         var targetVelocity = forward * (speed + addspeed);
-        var direction = targetVelocity;
         var curVelocity = GetComponent<Rigidbody>().velocity;
 
 
@@ -371,7 +366,7 @@ public class airplane : MonoBehaviour
         // Each axis may change by at most maxVelocityChange per step. VelocityChange ignores mass.
         // With the default 10, reaching speed 4 from rest takes one step, while a gap of 25 takes
         // three.
-        velocityChange = direction - curVelocity;
+        velocityChange = targetVelocity - curVelocity;
         velocityChange.x = Mathf.Clamp(velocityChange.x, -maxVelocityChange, maxVelocityChange);
         velocityChange.z = Mathf.Clamp(velocityChange.z, -maxVelocityChange, maxVelocityChange);
         velocityChange.y = Mathf.Clamp(velocityChange.y, -maxVelocityChange, maxVelocityChange);
