@@ -125,8 +125,8 @@ public class Control_Manager : MonoBehaviour
     {
         if (Input.GetJoystickNames().Length > 0)
         {
-            string[] nickname = Input.GetJoystickNames();
-            if (nickname[0].ToString().Equals(string.Empty))
+            string[] joystickNames = Input.GetJoystickNames();
+            if (joystickNames[0].Equals(string.Empty))
             {
                 GamePad_Button.interactable = false;
                 DisconnectedTxt.SetActive(true);
@@ -170,8 +170,8 @@ public class Control_Manager : MonoBehaviour
     {
         if (Input.GetJoystickNames().Length > 0)
         {
-            string[] nickname = Input.GetJoystickNames();
-            if (nickname[0].ToString().Equals(string.Empty))
+            string[] joystickNames = Input.GetJoystickNames();
+            if (joystickNames[0].Equals(string.Empty))
             {
                 GamePad_Button.interactable = false;
                 DisconnectedTxt.SetActive(true);

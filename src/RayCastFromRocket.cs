@@ -36,8 +36,8 @@ public class RayCastFromRocket : MonoBehaviour {
 						// Damage receiver are skipped without an error.
 						hit.transform.SendMessageUpwards("Damage", damage,SendMessageOptions.DontRequireReceiver);
 
-						GameObject Temp=(Instantiate (impactprefab, hit.point, Quaternion.FromToRotation (Vector3.up, hit.normal)) as Transform).gameObject;
-						Destroy(Temp);
+						GameObject impact=(Instantiate (impactprefab, hit.point, Quaternion.FromToRotation (Vector3.up, hit.normal)) as Transform).gameObject;
+						Destroy(impact);
 			}
 		}
 		}
