@@ -106,7 +106,7 @@ public class EnemyJetFire : MonoBehaviour {
             if (PlayerJet != null)
             {
                 // Debug rays are drawn only in the Scene view and have no effect on gameplay.
-                Vector3 forward1 = base.transform.TransformDirection(Vector3.forward) * 100;
+                Vector3 forward1 = transform.TransformDirection(Vector3.forward) * 100;
                 Debug.DrawRay(Rocket_Clone.transform.position, forward1, Color.green);
             }
             // The hit test is an instant raycast of 80 units from the new rocket toward the
@@ -229,7 +229,7 @@ public class EnemyJetFire : MonoBehaviour {
             }
             if (PlayerJet != null)
             {
-                Vector3 forward2 = base.transform.TransformDirection(Vector3.forward) * 100;
+                Vector3 forward2 = transform.TransformDirection(Vector3.forward) * 100;
                 Debug.DrawRay(Rocket_Clone2.transform.position, forward2, Color.green);
             }
             // The second rocket gets the same ray test and damage table, so one volley can apply
