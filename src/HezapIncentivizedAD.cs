@@ -580,7 +580,7 @@ public class HezapIncentivizedAD : MonoBehaviour
             };
 
             // The placement name must match a rewarded placement set up for Unity Ads.
-            Advertisement.Show("rewardedVideo", options);
+            Advertisement.Show(zoneId, options);
         }
         else
         {
