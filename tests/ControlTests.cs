@@ -4,7 +4,7 @@ using Xunit;
 public class ControlTests : GameTest
 {
     [Fact]
-    public void Job12_Controls_SchemeButtonsSaveAndSwitchFireButtons()
+    public void Controls_SchemeButtonsSaveAndSwitchFireButtons()
     {
         Load(2);
         Run("wait 0.1", "click UI_Manager.Setting_btn", "click Control_Manager.NewTilt_btn");

@@ -4,7 +4,7 @@ using Xunit;
 public class EffectsTests : GameTest
 {
     [Fact]
-    public void Job22_Effects_AppearShowsTheRateDialogThenPauses()
+    public void Effects_AppearShowsTheRateDialogThenPauses()
     {
         Load(3);
         Run("wait 0.1", "click UI_Manager.Level_Completed", "wait 1.5");

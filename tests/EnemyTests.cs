@@ -10,7 +10,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void Job15_EnemyFire_VolleyInRangeLowersHealthAndScratchesScreen()
+    public void EnemyFire_VolleyInRangeLowersHealthAndScratchesScreen()
     {
         Load(3);
         Run("wait 14.4");
@@ -66,7 +66,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void Job16_Kills_RocketDestroysEnemyAndCounterCountsIt()
+    public void Kills_RocketDestroysEnemyAndCounterCountsIt()
     {
         Load(2);
         Run("wait 0.1");

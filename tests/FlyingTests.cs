@@ -4,7 +4,7 @@ using Xunit;
 public class FlyingTests : GameTest
 {
     [Fact]
-    public void Job11_Flying_StickTurnsBanksAndCameraFollows()
+    public void Flying_StickTurnsBanksAndCameraFollows()
     {
         Load(2);
         Run("wait 9", "stick 50 0", "wait 1", "stick release");
@@ -18,7 +18,7 @@ public class FlyingTests : GameTest
         NoException();
     }
 
-    // airplane.FixedUpdate per saved scheme (2, the stick, is the job's test). Scheme 4 steers from
+    // airplane.FixedUpdate per saved scheme (2, the stick, is tested above). Scheme 4 steers from
     // the tilt minus the calibrated one: held at -0.3 when calibrated, -0.1 is a turn to the right,
     // where scheme 1 would turn left.
     [Theory]

@@ -5,7 +5,7 @@ using Xunit;
 public class LevelSelectionTests : GameTest
 {
     [Fact]
-    public void Job08_LevelSelect_StartPicksFurthestUnlockedLevel()
+    public void LevelSelect_StartPicksFurthestUnlockedLevel()
     {
         PlayerPrefs.SetInt("Completed", 5);
         Load(16);

@@ -4,7 +4,7 @@ using Xunit;
 public class LoadingSplashTests : GameTest
 {
     [Fact]
-    public void Job09_LoadingSplash_TypesBriefingStartsJetSoundAndLoadsTheLevel()
+    public void LoadingSplash_TypesBriefingStartsJetSoundAndLoadsTheLevel()
     {
         PlayerPrefs.SetInt("Completed", 5);
         Load(16);

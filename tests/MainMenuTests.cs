@@ -11,7 +11,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void Job01_Play_SplashShowsAdThenLoadsLevelSelection()
+    public void Play_SplashShowsAdThenLoadsLevelSelection()
     {
         Load(0);
         Run("wait 0.1", "click Menu_Manager.Play_btn");
@@ -29,7 +29,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void Job02_Settings_HelpPagesHideBannerAndBackShowsIt()
+    public void Settings_HelpPagesHideBannerAndBackShowsIt()
     {
         Load(0);
         Run("wait 0.1", "click Menu_Manager.Setting_btn");
@@ -58,7 +58,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void Job03_Exit_EscapeOpensDialogExitNoClosesExitYesQuits()
+    public void Exit_EscapeOpensDialogExitNoClosesExitYesQuits()
     {
         Load(0);
         Run("wait 0.1", "key Escape", "wait 0.5");
@@ -90,7 +90,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void Job04_ShareAndMore_ShareTheStorePageAndOpenTheDeveloperPage()
+    public void ShareAndMore_ShareTheStorePageAndOpenTheDeveloperPage()
     {
         Load(0);
         Run("wait 0.1", "click Menu_Manager.Share_btn", "click Menu_Manager.More_btn");
@@ -101,7 +101,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void Job05_SoundAndMusic_SwitchOffSaveAndRestoreOnNextLoad()
+    public void SoundAndMusic_SwitchOffSaveAndRestoreOnNextLoad()
     {
         Load(0);
         Run("wait 2", "click Game_Sound_manager.manage_sound", "click Game_Sound_manager.manage_music");
@@ -146,7 +146,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void Job06_MenuJet_HalfSpeedClipAndEngineSoundAt1_8s()
+    public void MenuJet_HalfSpeedClipAndEngineSoundAt1_8s()
     {
         Load(0);
         Run("wait 0.1");
@@ -171,7 +171,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void Job07_GamePadTest_ShowsPadNameAndLastInput()
+    public void GamePadTest_ShowsPadNameAndLastInput()
     {
         Load(0);
         Run("wait 0.1", "click Menu_Manager.Setting_btn", "click Menu_Manager.GamePadeHelpbtn",

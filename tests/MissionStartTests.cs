@@ -4,7 +4,7 @@ using Xunit;
 public class MissionStartTests : GameTest
 {
     [Fact]
-    public void Job10_MissionStart_HelpScreenThenIntroHandsOverJetAndGuns()
+    public void MissionStart_HelpScreenThenIntroHandsOverJetAndGuns()
     {
         Load(1);
         Run("wait 0.1");

@@ -14,7 +14,7 @@ public class OutcomeTests : GameTest
     }
 
     [Fact]
-    public void Job17_MissionComplete_TargetRaisesCompletedAndOpensDialog()
+    public void MissionComplete_TargetRaisesCompletedAndOpensDialog()
     {
         Fly(3);
         for (int i = 0; i < 10; i++)
@@ -90,7 +90,7 @@ public class OutcomeTests : GameTest
     }
 
     [Fact]
-    public void Job18_Death_HealthBarAtZeroExplodesJetAndFails()
+    public void Death_HealthBarAtZeroExplodesJetAndFails()
     {
         Fly(3);
         var bar = JetFire.JtFire.HealthBar;

@@ -4,7 +4,7 @@ using Xunit;
 public class PauseTests : GameTest
 {
     [Fact]
-    public void Job20_Pause_EscapePausesWithAdAndBannerThenResumes()
+    public void Pause_EscapePausesWithAdAndBannerThenResumes()
     {
         Load(3);
         Run("wait 8", "key Escape", "wait 0.1");
@@ -52,7 +52,7 @@ public class PauseTests : GameTest
     }
 
     [Fact]
-    public void Job23_MissionSound_AppliedAtStartAndAgainOnResume()
+    public void MissionSound_AppliedAtStartAndAgainOnResume()
     {
         PlayerPrefs.SetInt("Sound", 2);
         PlayerPrefs.SetInt("Music", 12);

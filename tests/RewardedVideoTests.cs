@@ -24,7 +24,7 @@ public class RewardedVideoTests : GameTest
     }
 
     [Fact]
-    public void Job21_RewardedVideo_MissileOfferRefillsFiveMissiles()
+    public void RewardedVideo_MissileOfferRefillsFiveMissiles()
     {
         EmptyMissiles();
         Assert.Equal("0", WeaponLauncher.WP.NumofAmmo.text);

@@ -5,7 +5,7 @@ using Xunit;
 public class TimerTests : GameTest
 {
     [Fact]
-    public void Job19_Timer_CountsDownThenRunsOutAndOffersTime()
+    public void Timer_CountsDownThenRunsOutAndOffersTime()
     {
         Load(3);
         Run("wait 10.5");   // playing from 7.5 s: ticks at 8, 9 and 10 s

@@ -17,7 +17,7 @@ public class WeaponTests : GameTest
     }
 
     [Fact]
-    public void Job13_Gun_TouchFiresRocketsAndCountsAmmo()
+    public void Gun_TouchFiresRocketsAndCountsAmmo()
     {
         Load(2);
         Run("wait 9.6");
@@ -34,7 +34,7 @@ public class WeaponTests : GameTest
     }
 
     [Fact]
-    public void Job14_GuidedMissiles_GuidedButtonThenTouchLaunchesMissile()
+    public void GuidedMissiles_GuidedButtonThenTouchLaunchesMissile()
     {
         Load(2);
         Run("wait 9.6", "click JetFire.GuidedFire");
