@@ -606,7 +606,7 @@ public class EnemyJetFire : MonoBehaviour {
                 {
                     // Tanks halt their nav agent while in range and resume it once the player is
                     // more than 60 units away.
-                    this.gameObject.GetComponent<UnityEngine.NavMeshAgent>().Stop();
+                    this.gameObject.GetComponent<NavMeshAgent>().Stop();
 
                     // Once is cleared on the shared TankMovement instance, not on this tank.
                     TankMovement.TM.Once = false;
@@ -630,7 +630,7 @@ public class EnemyJetFire : MonoBehaviour {
                 isImpact = false;
 
                 if (gameObject.name == "Tank1" || gameObject.name == "Tank2" || gameObject.name == "Tank3")
-                    this.gameObject.GetComponent<UnityEngine.NavMeshAgent>().Resume();
+                    this.gameObject.GetComponent<NavMeshAgent>().Resume();
                 // Every shooter out of range clears the shake and filter each frame, which can
                 // override effects started by a plane still in range.
                 F3DFXController.instance.IsShake = false;

@@ -174,7 +174,7 @@ public class airplane : MonoBehaviour
 		
 		
 		var cameraTransform = Camera.main.transform;
-        forward = transform.TransformDirection(UnityEngine.Vector3.forward);
+        forward = transform.TransformDirection(Vector3.forward);
 
         if (Input.GetAxis("Horizontal") != 0)
         {
@@ -185,7 +185,7 @@ public class airplane : MonoBehaviour
 
         // In the Windows editor the keyboard axes are added on top of whatever the selected mode
         // adds.
-        if (Application.platform == UnityEngine.RuntimePlatform.WindowsEditor)
+        if (Application.platform == RuntimePlatform.WindowsEditor)
         {
             rotationY += Input.GetAxis("Vertical") * sensitivity * 0.25f;
             rotationX += Input.GetAxis("Horizontal") * sensitivity * 0.25f;
