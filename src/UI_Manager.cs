@@ -61,12 +61,12 @@ public class UI_Manager : MonoBehaviour
 
     /// <summary>
     /// Seconds left on the mission clock. It is reloaded from the "GameTime" pref once a requested
-    /// timer video has stored it.
+    /// timer video has stored it, or play has resumed without it.
     /// </summary>
     public int gameTime;
     /// <summary>
     /// Latches once the clock runs out, so the out-of-time dialog opens only once. It is cleared
-    /// when the time is refilled.
+    /// when the time is reloaded.
     /// </summary>
     public bool forad;
     public bool GotReward;
@@ -497,8 +497,9 @@ public class UI_Manager : MonoBehaviour
         }
 
         // After a timer video is requested, the refilled time is read from prefs once the reward has
-        // stored it. isRestart blocks any later re-reads until Show_Video_Timer clears it.
-        if (Restart_timer && PlayerPrefs.HasKey("GameTime"))
+        // stored it, or as 0 once play resumes without one, so the next tick opens the offer again.
+        // isRestart blocks any later re-reads until Show_Video_Timer clears it.
+        if (Restart_timer && (PlayerPrefs.HasKey("GameTime") || Time.timeScale == 1))
         {
             if (!isRestart)
             {

@@ -65,6 +65,10 @@ public class RewardedVideoTests : GameTest
         Assert.Equal(rewarded, time ? UI_Manager.UM.gameTime == 290 : WeaponLauncher.WP.Ammo == 5);
         Assert.Equal(stillOpen, Active(time ? "RewardedTimer_dia" : "RewardedVideo_dia") != null);
         Assert.Equal(stillOpen ? 0f : 1f, Time.timeScale);
+
+        // A time video not finished leaves the clock run out: the offer is back at the next tick.
+        Run("wait 1");
+        Assert.Equal(stillOpen || time && !rewarded, Active(time ? "RewardedTimer_dia" : "RewardedVideo_dia") != null);
     }
 
     [Fact]
